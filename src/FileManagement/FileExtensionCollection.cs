@@ -139,9 +139,7 @@ namespace SendToClipboardWin.FileManagement
             FileExtension ac = value as FileExtension;
             if (ac == null)
             {
-                // A wrong type is reported here as a null argument even though the value itself is
-                // not null.
-                throw new System.ArgumentNullException("value", "You can remove only an object of type FileExtension");
+                throw new System.ArgumentException("You can remove only an object of type FileExtension", "value");
             }
             Remove(ac);
         }
@@ -231,9 +229,7 @@ namespace SendToClipboardWin.FileManagement
             FileExtension ac = value as FileExtension;
             if (ac == null)
             {
-                // Here the first argument is the message text and the second is the parameter
-                // name, the reverse of the other throws.
-                throw new System.ArgumentException("value", "You can add only objects of type FileExtension");
+                throw new System.ArgumentException("You can add only objects of type FileExtension", "value");
             }
             return Add(ac);
         }
