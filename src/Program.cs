@@ -39,10 +39,11 @@ namespace SendToClipboardWin
             FileExtensionCollection aryExtensions;
             if (File.Exists(configFilePath))
             {
-                FileStream objFileStream = new FileStream(configFilePath, FileMode.Open);
-                XmlSerializer objSerializer = new XmlSerializer(typeof(FileExtensionCollection));
-                aryExtensions = (FileExtensionCollection)objSerializer.Deserialize(objFileStream);
-                objFileStream.Close();
+                using (FileStream objFileStream = new FileStream(configFilePath, FileMode.Open))
+                {
+                    XmlSerializer objSerializer = new XmlSerializer(typeof(FileExtensionCollection));
+                    aryExtensions = (FileExtensionCollection)objSerializer.Deserialize(objFileStream);
+                }
             }
             else
             {
@@ -72,11 +73,12 @@ namespace SendToClipboardWin
             if (File.Exists(sFile) && aryExtensions.ExtenstionExists(objFileExtension.Extension))
             {
                 FileStream f = new FileStream(sFile, FileMode.Open, FileAccess.Read);
-                StreamReader sr = new StreamReader(f);
-                // Passing true keeps the text on the clipboard after this process exits, which
-                // matters because the program ends right after.
-                Clipboard.SetDataObject(sr.ReadToEnd(), true);
-                sr.Close();
+                using (StreamReader sr = new StreamReader(f))
+                {
+                    // Passing true keeps the text on the clipboard after this process exits, which
+                    // matters because the program ends right after.
+                    Clipboard.SetDataObject(sr.ReadToEnd(), true);
+                }
             }
             else
             {
