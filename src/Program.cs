@@ -63,12 +63,12 @@ namespace SendToClipboardWin
             FileExtension objFileExtension = new FileExtension();
             // Extensions are compared upper-cased and without the dot, so "notes.txt" gives ".TXT"
             // and then "TXT", which matches the stored entry.
-            string sFileArray = Path.GetExtension(sFile).ToString().ToUpper();
-            if (sFileArray.Length > 0)
+            string sExtension = Path.GetExtension(sFile).ToString().ToUpper();
+            if (sExtension.Length > 0)
             {
                 // A path with no extension leaves Extension null, and null matches no stored entry
                 // unless one was saved with no extension.
-                objFileExtension.Extension = sFileArray.Remove(0, 1);
+                objFileExtension.Extension = sExtension.Remove(0, 1);
             }
             if (File.Exists(sFile) && aryExtensions.ExtenstionExists(objFileExtension.Extension))
             {
