@@ -30,7 +30,7 @@ namespace SendToClipboardWin
             else
             {
                 // Only the first argument is used; any further paths are ignored.
-                sFile = args[0].ToString();
+                sFile = args[0];
             }
             // The settings file sits beside the executable, and its name comes from the
             // ConfigFileName app setting, which must be present.
@@ -63,7 +63,7 @@ namespace SendToClipboardWin
             FileExtension objFileExtension = new FileExtension();
             // Extensions are compared upper-cased and without the dot, so "notes.txt" gives ".TXT"
             // and then "TXT", which matches the stored entry.
-            string sExtension = Path.GetExtension(sFile).ToString().ToUpper();
+            string sExtension = Path.GetExtension(sFile).ToUpper();
             if (sExtension.Length > 0)
             {
                 // A path with no extension leaves Extension null, and null matches no stored entry
