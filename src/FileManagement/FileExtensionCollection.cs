@@ -80,12 +80,12 @@ namespace SendToClipboardWin.FileManagement
                 {
                     // Any non-null object that is not a FileExtension is refused, so the list
                     // never mixes types.
-                    FileExtension ac = value as FileExtension;
-                    if (ac == null)
+                    FileExtension objFileExtension = value as FileExtension;
+                    if (objFileExtension == null)
                     {
                         throw new ArgumentException("Collection member must be of type FileExtension", "value");
                     }
-                    arrList[index] = ac;
+                    arrList[index] = objFileExtension;
                 }
                 else
                 {
@@ -111,13 +111,13 @@ namespace SendToClipboardWin.FileManagement
             {
                 throw new ArgumentNullException("value", "Collection does not accept null members");
             }
-            FileExtension ac = value as FileExtension;
-            if (ac == null)
+            FileExtension objFileExtension = value as FileExtension;
+            if (objFileExtension == null)
             {
                 throw new ArgumentException("Collection member must be of type FileExtension", "value");
             }
             // The typed Insert checks for null again, so both entry points enforce the same rule.
-            Insert(index, ac);
+            Insert(index, objFileExtension);
         }
         public void Insert(int index, FileExtension value)
         {
@@ -136,12 +136,12 @@ namespace SendToClipboardWin.FileManagement
             {
                 throw new System.ArgumentNullException("value", "You cannot remove collection member using null reference");
             }
-            FileExtension ac = value as FileExtension;
-            if (ac == null)
+            FileExtension objFileExtension = value as FileExtension;
+            if (objFileExtension == null)
             {
                 throw new System.ArgumentException("You can remove only an object of type FileExtension", "value");
             }
-            Remove(ac);
+            Remove(objFileExtension);
         }
         public void Remove(FileExtension value)
         {
@@ -165,12 +165,12 @@ namespace SendToClipboardWin.FileManagement
                 // Contains and IndexOf never throw.
                 return false;
             }
-            FileExtension ac = value as FileExtension;
-            if (ac == null)
+            FileExtension objFileExtension = value as FileExtension;
+            if (objFileExtension == null)
             {
                 return false;
             }
-            return Contains(ac);
+            return Contains(objFileExtension);
         }
         public bool Contains(FileExtension value)
         {
@@ -202,12 +202,12 @@ namespace SendToClipboardWin.FileManagement
             {
                 return -1;
             }
-            FileExtension ac = value as FileExtension;
-            if (ac == null)
+            FileExtension objFileExtension = value as FileExtension;
+            if (objFileExtension == null)
             {
                 return -1;
             }
-            return IndexOf(ac);
+            return IndexOf(objFileExtension);
         }
         public int IndexOf(FileExtension value)
         {
@@ -226,12 +226,12 @@ namespace SendToClipboardWin.FileManagement
             {
                 throw new System.ArgumentNullException("value", "You cannot add an object with null reference to the collection");
             }
-            FileExtension ac = value as FileExtension;
-            if (ac == null)
+            FileExtension objFileExtension = value as FileExtension;
+            if (objFileExtension == null)
             {
                 throw new System.ArgumentException("You can add only objects of type FileExtension", "value");
             }
-            return Add(ac);
+            return Add(objFileExtension);
         }
         public int Add(FileExtension value)
         {
