@@ -70,8 +70,8 @@ namespace SendToClipboardWin.FileManagement
         {
             get
             {
-                // The non-generic getter returns the same typed item, boxed as object.
-                return ((FileExtension)(arrList[index]));
+                // The non-generic getter returns the stored FileExtension as object; no cast is needed.
+                return arrList[index];
             }
             set
             {
