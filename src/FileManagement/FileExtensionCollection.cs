@@ -70,7 +70,7 @@ namespace SendToClipboardWin.FileManagement
         {
             get
             {
-                // The non-generic getter returns the stored FileExtension as object; no cast is needed.
+                // The non-generic getter returns the stored FileExtension as object.
                 return arrList[index];
             }
             set
